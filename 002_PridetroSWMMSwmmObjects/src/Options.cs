@@ -1,5 +1,3 @@
-using Pridetro.SWMM.Interfaces;
-using Pridetro.SWMM.SwmmFile;
 using System;
 
 namespace Pridetro.SWMM.SwmmObjects

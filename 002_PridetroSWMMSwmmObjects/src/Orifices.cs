@@ -1,4 +1,3 @@
-using Pridetro.SWMM.Interfaces;
 
 namespace Pridetro.SWMM.SwmmObjects
 {

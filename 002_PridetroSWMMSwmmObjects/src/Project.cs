@@ -2716,7 +2716,7 @@ namespace Pridetro.SWMM.SwmmObjects
             if (_events.Count > 0)
             {
                 inp_writer.WriteLine(SEC_EVENTS + "\r\n" + SEC_EVENTS_NOTE);
-                foreach (IAEvent item in _events)
+                foreach (IEvent item in _events)
                 {
                     inp_writer.WriteLine(item.ToString());
                 }
@@ -2725,22 +2725,22 @@ namespace Pridetro.SWMM.SwmmObjects
             //写标签段
             inp_writer.WriteLine(SEC_TAGS);
             //写雨量站标签
-            foreach (IGageTag item in _tags.GageTags)
+            foreach (ITag item in _tags.GageTags)
             {
                 inp_writer.WriteLine(item.ToString());
             }
             //写子汇水分区标签
-            foreach (ISubcatchTag item in _tags.SubcatchTags)
+            foreach (ITag item in _tags.SubcatchTags)
             {
                 inp_writer.WriteLine(item.ToString());
             }
             //写节点标签
-            foreach (INodeTag item in _tags.NodeTags)
+            foreach (ITag item in _tags.NodeTags)
             {
                 inp_writer.WriteLine(item.ToString());
             }
             //写渠道标签
-            foreach (ILinkTag item in _tags.LinkTags)
+            foreach (ITag item in _tags.LinkTags)
             {
                 inp_writer.WriteLine(item.ToString());
             }

@@ -1,5 +1,4 @@
 using System;
-using Pridetro.Globalization;
 
 namespace Pridetro.SWMM.SwmmObjects
 {

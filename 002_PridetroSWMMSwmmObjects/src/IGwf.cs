@@ -1,0 +1,6 @@
+namespace Pridetro.SWMM.SwmmObjects
+{
+    public interface IGwf : INamedObjWithCollection<AGwf>
+    {
+    }
+}

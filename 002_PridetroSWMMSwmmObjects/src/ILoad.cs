@@ -1,0 +1,6 @@
+namespace Pridetro.SWMM.SwmmObjects
+{
+    public interface ILoad : INamedObjWithCollection<ALoad>
+    {
+    }
+}
