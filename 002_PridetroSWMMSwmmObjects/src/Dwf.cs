@@ -202,17 +202,16 @@ namespace Pridetro.SWMM.SwmmObjects
             foreach (Dwf item in this)
                 foreach (ADwf item1 in item.Collection)
                 {
-                    // Patterns are stored without quotes (see Dwf.ReadLine), yet these comparisons
-                    // add quotes, so they only match values that were assigned with quotes through
-                    // the setter.
-                    if (item1.Pattern_1 == "\"" + ((NamedObj)sender).Name + "\"")
-                        item1.Pattern_1 = DEFAULTS.DUAL_QUOTA;
-                    if (item1.Pattern_2 == "\"" + ((NamedObj)sender).Name + "\"")
-                        item1.Pattern_2 = DEFAULTS.DUAL_QUOTA;
-                    if (item1.Pattern_3 == "\"" + ((NamedObj)sender).Name + "\"")
-                        item1.Pattern_3 = DEFAULTS.DUAL_QUOTA;
-                    if (item1.Pattern_4 == "\"" + ((NamedObj)sender).Name + "\"")
-                        item1.Pattern_4 = DEFAULTS.DUAL_QUOTA;
+                    // Patterns are stored without quotes (see Dwf.ReadLine), and a removed one
+                    // becomes empty, which ToString writes as "".
+                    if (item1.Pattern_1 == ((NamedObj)sender).Name)
+                        item1.Pattern_1 = "";
+                    if (item1.Pattern_2 == ((NamedObj)sender).Name)
+                        item1.Pattern_2 = "";
+                    if (item1.Pattern_3 == ((NamedObj)sender).Name)
+                        item1.Pattern_3 = "";
+                    if (item1.Pattern_4 == ((NamedObj)sender).Name)
+                        item1.Pattern_4 = "";
                 }
         }
 
@@ -222,16 +221,15 @@ namespace Pridetro.SWMM.SwmmObjects
             foreach (Dwf item in this)
                 foreach (ADwf item1 in item.Collection)
                 {
-                    // Same quoted comparison as the removal handler; the new name is also written
-                    // with quotes, which ToString then wraps in quotes again.
-                    if (item1.Pattern_1.ToLower() == "\"" + e.OldName.ToLower() + "\"")
-                        item1.Pattern_1 = "\"" + e.NewName + "\"";
-                    if (item1.Pattern_2.ToLower() == "\"" + e.OldName.ToLower() + "\"")
-                        item1.Pattern_2 = "\"" + e.NewName + "\"";
-                    if (item1.Pattern_3.ToLower() == "\"" + e.OldName.ToLower() + "\"")
-                        item1.Pattern_3 = "\"" + e.NewName + "\"";
-                    if (item1.Pattern_4.ToLower() == "\"" + e.OldName.ToLower() + "\"")
-                        item1.Pattern_4 = "\"" + e.NewName + "\"";
+                    // Compares the stored, unquoted form without regard to case.
+                    if (item1.Pattern_1.ToLower() == e.OldName.ToLower())
+                        item1.Pattern_1 = e.NewName;
+                    if (item1.Pattern_2.ToLower() == e.OldName.ToLower())
+                        item1.Pattern_2 = e.NewName;
+                    if (item1.Pattern_3.ToLower() == e.OldName.ToLower())
+                        item1.Pattern_3 = e.NewName;
+                    if (item1.Pattern_4.ToLower() == e.OldName.ToLower())
+                        item1.Pattern_4 = e.NewName;
                 }
         }
 

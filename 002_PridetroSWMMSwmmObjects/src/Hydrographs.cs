@@ -126,15 +126,16 @@ namespace Pridetro.SWMM.SwmmObjects
         public string Month
         {
             get { return Convert.ToString(_month); }
-            set { SetProperty(ref _month, value);
-                // This runs after SetProperty has stored the value, so the condition compares the
-                // new value with itself.
+            set {
+                // The responses follow before SetProperty stores the value, while the old month
+                // can still be compared.
                 if (_month.ToString() != value)
                 {
-                    _shortResponse.OnMonthChanged(_month.ToString());
-                    _mediumResponse.OnMonthChanged(_month.ToString());
-                    _longResponse.OnMonthChanged(_month.ToString());
+                    _shortResponse.OnMonthChanged(value);
+                    _mediumResponse.OnMonthChanged(value);
+                    _longResponse.OnMonthChanged(value);
                 }
+                SetProperty(ref _month, value);
             }
         }
         private AResponse _shortResponse;
@@ -160,6 +161,7 @@ namespace Pridetro.SWMM.SwmmObjects
                 return;
             }
 
+            _month = Func.SplitLine(Line)[1];
             string response = Func.SplitLine(Line)[2];
             // A response field other than Short, Medium or Long is skipped without error, and the
             // match is case-sensitive.

@@ -94,7 +94,7 @@ namespace Pridetro.SWMM.SwmmObjects
                 _name = lStr[0];
             }
             // Tokens are node, constituent, series, type, MFactor and SFactor. Quotes are stripped
-            // from the series name.
+            // from the series and pattern names.
             AInflow aInflow = new AInflow()
             {
                 Constituent = lStr[1],
@@ -112,7 +112,7 @@ namespace Pridetro.SWMM.SwmmObjects
             if (lStr.Length == 8)
             {
                 aInflow.BaseLine = double.Parse(lStr[6]);
-                aInflow.Pattern = lStr[7];
+                aInflow.Pattern = lStr[7].Replace("\"", "");
             }
             _collection.Add(aInflow);
         }
@@ -123,9 +123,8 @@ namespace Pridetro.SWMM.SwmmObjects
             for (int i = 0; i < _collection.Count; i++)
             {
                 string temp = "";
-                // A line is written unless its series is exactly two quote characters and its
-                // baseline is 0.
-                if (_collection[i].TimeSerie != "\"\"" || _collection[i].BaseLine != 0)
+                // A line is written unless its series is empty and its baseline is 0.
+                if (_collection[i].TimeSerie != "" || _collection[i].BaseLine != 0)
                 {
                     temp += _name.PadRight(16) + " "
                         + _collection[i].Constituent.PadRight(16) + " "
@@ -201,11 +200,10 @@ namespace Pridetro.SWMM.SwmmObjects
             {
                 foreach (AInflow aInflow in inflow.Collection)
                 {
-                    // The pattern is compared with its surrounding quotes and without regard to
-                    // case. The new name is written quoted.
-                    if (aInflow.Pattern.ToLower() == "\"" + e.OldName.ToLower() + "\"")
+                    // The pattern is stored without quotes and compared without regard to case.
+                    if (aInflow.Pattern.ToLower() == e.OldName.ToLower())
                     {
-                        aInflow.Pattern = "\"" + e.NewName + "\"";
+                        aInflow.Pattern = e.NewName;
                     }
                 }
             }
@@ -222,9 +220,9 @@ namespace Pridetro.SWMM.SwmmObjects
                 foreach (AInflow aInflow in inflow.Collection)
                 {
                     // This match is exact and case-sensitive, unlike the rename above.
-                    if (aInflow.Pattern == "\"" + (sender as NamedObj).Name + "\"")
+                    if (aInflow.Pattern == (sender as NamedObj).Name)
                     {
-                        aInflow.Pattern = "\"\"";
+                        aInflow.Pattern = "";
                     }
                 }
             }
@@ -240,9 +238,9 @@ namespace Pridetro.SWMM.SwmmObjects
             {
                 foreach (AInflow aInflow in inflow.Collection)
                 {
-                    if (aInflow.TimeSerie.ToLower() == "\"" + e.OldName.ToLower() + "\"")
+                    if (aInflow.TimeSerie.ToLower() == e.OldName.ToLower())
                     {
-                        aInflow.TimeSerie = "\"" + e.NewName + "\"";
+                        aInflow.TimeSerie = e.NewName;
                     }
                 }
             }
@@ -258,9 +256,9 @@ namespace Pridetro.SWMM.SwmmObjects
             {
                 foreach (AInflow aInflow in inflow.Collection)
                 {
-                    if (aInflow.TimeSerie == "\"" + (sender as NamedObj).Name + "\"")
+                    if (aInflow.TimeSerie == (sender as NamedObj).Name)
                     {
-                        aInflow.TimeSerie = "\"\"";
+                        aInflow.TimeSerie = "";
                     }
                 }
             }

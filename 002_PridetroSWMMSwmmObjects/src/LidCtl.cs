@@ -722,15 +722,9 @@ namespace Pridetro.SWMM.SwmmObjects
         {
             foreach (LidCtl ctl in this)
             {
-                foreach (ARemoval removal in ctl.Collection)
-                {
-                    // Here the match is exact and case-sensitive against the sender's name; the
-                    // sender must be a NamedObj.
-                    if (removal.Pollutant == ((NamedObj)sender).Name)
-                    {
-                        ctl.Collection.Remove(removal);
-                    }
-                }
+                // Here the match is exact and case-sensitive against the sender's name; the
+                // sender must be a NamedObj.
+                ctl.Collection.Remove(removal => removal.Pollutant == ((NamedObj)sender).Name);
             }
         }
 

@@ -279,10 +279,11 @@ namespace Pridetro.SWMM.SwmmObjects
         void onItemNameChanged(object sender, NameChangedEventArgs e)
         {
             // The dictionary is rekeyed only if the old key was present, and only then is the
-            // rename passed on.
+            // rename passed on, to the name manager first.
             if (_dic.Remove(e.OldName.ToLower()))
             {
                 _dic.Add(e.NewName.ToLower(), (T)sender);
+                if (_controlName) _pNameControl.OnChanged(sender, e);
                 NameChanged?.Invoke(sender, e);
             }
         }

@@ -208,7 +208,7 @@ namespace Pridetro.SWMM.SwmmObjects
             {
                 if (item.CoPollut == ((NamedObj)sender).Name)
                 {
-                    item.CoPollut = "";
+                    item.CoPollut = "*";
                 }
             }
         }

@@ -51,6 +51,7 @@ namespace Pridetro.SWMM.SwmmObjects
         public Polygon()
         {
             _collection = new UnnamedObjs<Point>() ;
+            _collection.Edited += onCollectionEdited;
         }
 
         void onCollectionEdited(Object sender, EventArgs e)

@@ -951,6 +951,7 @@ namespace Pridetro.SWMM.SwmmObjects
             _subcatchments.Removed += _groundWaters.OnSubcatchmentRemoved;
             _subcatchments.Removed += _gwfs.OnSubcatchmentRemoved;
             _subcatchments.Removed += _adjustment.OnSubcatchmentRemoved;
+            _subcatchments.Removed += _loads.OnSubcatchmentRemoved;
             //批量删除汇水分区前更新汇水分区的孩子
             _subcatchments.BatchRemoved += _subareas.OnSubcatchmentBatchRemoved;
             _subcatchments.BatchRemoved += _infiltrations.OnSubcatchmentBatchRemoved;
@@ -962,6 +963,7 @@ namespace Pridetro.SWMM.SwmmObjects
             _subcatchments.BatchRemoved += _groundWaters.OnSubcatchmentBatchRemoved;
             _subcatchments.BatchRemoved += _gwfs.OnSubcatchmentBatchRemoved;
             _subcatchments.BatchRemoved += _adjustment.OnSubcatchmentBatchRemoved;
+            _subcatchments.BatchRemoved += _loads.OnSubcatchmentBatchRemoved;
             // On batch removal, subcatchments whose outlet was a removed subcatchment are updated.
             // Single removal has no such handler.
             _subcatchments.BatchRemoved += _subcatchments.OnOutletBatchRemoved;
@@ -1151,6 +1153,8 @@ namespace Pridetro.SWMM.SwmmObjects
             _inlets.Removed += _inletUsages.OnInletRemoved;
             //删除lid控制前更新lid控制的孩子
             _lidCtls.Removed += _lidUses.OnLidCtlRemoved;
+            //删除含水层前更新含水层的孩子
+            _aquifers.Removed += _groundWaters.OnAquiferRemoved;
             //删除土地利用前更新土地利用的孩子
             _landuses.Removed += _buildups.OnLanduseRemoved;
             _landuses.Removed += _washoffs.OnLanduseRemoved;
@@ -1190,6 +1194,7 @@ namespace Pridetro.SWMM.SwmmObjects
             _rainGages.Removed += _hydrographs.OnRainGageRemoved;
 
             _rainGages.Removed += _gageTags.OnNamedObjRemoved;
+            _rainGages.Removed += _subcatchments.OnRainGageRemoved;
             //删除单位线前更新单位线的孩子
             _hydrographs.Removed += _rdiis.OnHydrographRemoved;
 
@@ -1293,6 +1298,7 @@ namespace Pridetro.SWMM.SwmmObjects
 
             RainGage.NameChanged += _hydrographs.OnRainGageNameChanged;
             RainGage.NameChanged += _gageTags.OnNamedObjNameChanged;
+            RainGage.NameChanged += _subcatchments.OnRainGageNameChanged;
         }
 
         private void onSubcatchChanged(object sender, EventArgs e)
@@ -1312,6 +1318,7 @@ namespace Pridetro.SWMM.SwmmObjects
             Subcatchment.NameChanged += _groundWaters.OnSubcatchmentNameChanged;
             Subcatchment.NameChanged += _gwfs.OnSubcatchmentNameChanged;
             Subcatchment.NameChanged += _adjustment.OnSubcatchmentNameChanged;
+            Subcatchment.NameChanged += _loads.OnSubcatchmentNameChanged;
             Subcatchment.PropertyChanged += _subcatchments.OnItemPropertyChanged;
             // The shared name control is updated last, after all dependent records have been
             // renamed.

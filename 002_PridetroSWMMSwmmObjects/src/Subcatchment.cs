@@ -146,8 +146,8 @@ internal class Subcatchments : NamedObjs<Subcatchment>
         {
             if (subcatchment.RainGage == ((NamedObj)sender).Name)
             {
-                // A removed gage is cleared to an empty string, not to "*" like a removed outlet.
-                subcatchment.RainGage = "";
+                // A removed gage falls back to the "*" placeholder, like a removed outlet.
+                subcatchment.RainGage = "*";
             }
         }
     }
