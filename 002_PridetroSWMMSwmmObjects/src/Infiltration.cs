@@ -140,7 +140,7 @@ namespace Pridetro.SWMM.SwmmObjects
         private object _suction = (double)3.5;
         private object _conduct = (double)0.5;
         private object _initDefic = (double)0.25;
-        private object _curveNum = (int)80;
+        private object _curveNum = (double)80;
         /// <summary>
         /// 模型Horton 或Modified_Horton
         /// </summary>

@@ -135,7 +135,7 @@ namespace Pridetro.SWMM.SwmmObjects
                     // pattern paired with a 0 baseline is dropped on output.
                     if (_collection[i].BaseLine != 0)
                     {
-                        temp += _collection[i].BaseLine.ToString().PadRight(8) + " " + _collection[i].Pattern.PadRight(16);
+                        temp += " " + _collection[i].BaseLine.ToString().PadRight(8) + " " + _collection[i].Pattern.PadRight(16);
                     }
                     // Lines are joined with CRLF, with no newline after the last one.
                     if (i == _collection.Count - 1)

@@ -21,6 +21,11 @@ namespace Pridetro.SWMM.SwmmObjects
         private DropGrateInlet _dropGrateInlet;
         private DropCurbInlet _dropCurbInlet;
         private CustomInlet _customInlet;
+        /// <summary>
+        /// The keywords read so far for this inlet, kept across its lines, so a GRATE line and a
+        /// CURB line with the same name give the combination type 2.
+        /// </summary>
+        private bool[] typeBools = new bool[6];
 
         /// <summary>
         /// Type：雨水口类型。0-GrateInlet,1-CurbOpeningInlet,2-GrateAndCurbInlet
@@ -125,8 +130,6 @@ namespace Pridetro.SWMM.SwmmObjects
         {
             string[] splited = Func.SplitLine(Line);
             _name = splited[0];
-            // Flags are local to each call, so only the keyword on the current line is seen.
-            bool[] typeBools = new bool[6];
             // An unknown keyword sets no flag, and Type keeps its previous value.
             switch (splited[1])
             {

@@ -396,7 +396,7 @@ namespace Pridetro.SWMM.SwmmObjects
             _thick = 0.0;
             _voidRatio = 0.15;
             _imperv = 0.0;
-            _perm = 100;
+            _perm = 100.0;
             _clog = 0.0;
             _regenInterval = 0.0;
             _regenFrac = 0.0;

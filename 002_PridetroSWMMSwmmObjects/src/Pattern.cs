@@ -133,8 +133,7 @@ namespace Pridetro.SWMM.SwmmObjects
                 }
                 else if (_lineNum == 3)
                 {
-                    // Only HOURLY is handled at index 3, so the last six WEEKEND hours, PM6–PM11,
-                    // are never read and keep their previous values.
+                    // HOURLY and WEEKEND take their last six hours, PM6–PM11, at index 3.
                     switch (_type)
                     {
                         case "HOURLY":
@@ -144,6 +143,14 @@ namespace Pridetro.SWMM.SwmmObjects
                             _hourly.PM9 = Double.Parse(WordArray[4]);
                             _hourly.PM10 = Double.Parse(WordArray[5]);
                             _hourly.PM11 = Double.Parse(WordArray[6]);
+                            break;
+                        case "WEEKEND":
+                            _weekend.PM6 = Double.Parse(WordArray[1]);
+                            _weekend.PM7 = Double.Parse(WordArray[2]);
+                            _weekend.PM8 = Double.Parse(WordArray[3]);
+                            _weekend.PM9 = Double.Parse(WordArray[4]);
+                            _weekend.PM10 = Double.Parse(WordArray[5]);
+                            _weekend.PM11 = Double.Parse(WordArray[6]);
                             break;
                     }
                 }

@@ -2339,7 +2339,7 @@ namespace Pridetro.SWMM.SwmmObjects
                         inp_writer.Write(item.ToString());
                         // The mode is appended only when it differs from the global option.
                         // Records that use the default mode keep a line with no mode token.
-                        if (item.InfilMode != _options.Infil) { inp_writer.WriteLine(item.InfilMode); }
+                        if (item.InfilMode != _options.Infil) { inp_writer.WriteLine(" " + item.InfilMode); }
                         else { inp_writer.WriteLine(); }
                     }
                 }

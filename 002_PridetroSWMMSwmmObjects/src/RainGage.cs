@@ -186,7 +186,7 @@ namespace Pridetro.SWMM.SwmmObjects
                         _interval.ToString().PadRight(16) + " " +
                         _scf.ToString().PadRight(8) + " " +
                         _source.ToString().PadRight(16) + " " +
-                        ("\"" + _file.ToString().PadRight(16) + "\"").PadRight(16) + " " +
+                        ("\"" + _file.ToString() + "\"").PadRight(16) + " " +
                         _staID.ToString().PadRight(16) + " " +
                         _units.ToString(); break;
             }

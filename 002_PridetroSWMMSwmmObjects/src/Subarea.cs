@@ -80,7 +80,7 @@ public class Subarea : NamedObj, ISubarea
         var s = _name.PadRight(16) + " " + _nImperv.ToString().PadRight(8) + " " + _nPerv.ToString().PadRight(8) +
                 " " + _sImperv.ToString().PadRight(8) + " " + _sPerv.ToString().PadRight(8) + " " +
                 _pctZero.ToString().PadRight(8) + " " + _routeTo.ToString().PadRight(16) + " " +
-                (_routeTo.ToString() != "OUTLET" ? "" : _pctRouted.ToString());
+                (_routeTo.ToString() == "OUTLET" ? "" : _pctRouted.ToString());
         return s;
     }
 

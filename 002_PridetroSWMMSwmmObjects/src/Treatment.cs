@@ -17,9 +17,8 @@ namespace Pridetro.SWMM.SwmmObjects
             string[] strArr = Func.SplitLine(Line);
             //此处有一个易错点，节点名称一致，必须有数据之前就进行赋值，而不是数据赋值完毕后再赋值
             _name = strArr[0];
-            // Only the first three tokens are kept, so a function containing spaces is cut off at
-            // the first space.
-            _collection.Add(new ATreatment { Pollutant = strArr[1], Fun = strArr[2] });
+            // The function is the rest of the line from the third token, spaces included.
+            _collection.Add(new ATreatment { Pollutant = strArr[1], Fun = string.Join(" ", strArr, 2, strArr.Length - 2) });
         }
 
         public override string ToString()
