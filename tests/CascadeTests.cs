@@ -61,8 +61,7 @@ UH1 ALL Long 0.1 6 2 0 0 0
     public void PolygonPointEditsAreSaved()
     {
         var path = Model.Write(Model.Base);
-        var project = new Project();
-        project.Open(path);
+        var project = Model.OpenFile(path);
 
         project.Polygons["S1"].Collection[1].X = 55;
         Assert.True(project.HasEdited);
@@ -71,8 +70,7 @@ UH1 ALL Long 0.1 6 2 0 0 0
         Assert.True(project.HasEdited);
         project.Save();
 
-        var reopened = new Project();
-        reopened.Open(path);
+        var reopened = Model.OpenFile(path);
         Assert.Equal(55, reopened.Polygons["S1"].Collection[1].X);
         Assert.Equal(80, reopened.Polygons["S2"].Collection[4].Y);
     }

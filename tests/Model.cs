@@ -98,8 +98,13 @@ S2 150 60
 
     public static Project Open(string text = Base)
     {
+        return OpenFile(Write(text));
+    }
+
+    public static Project OpenFile(string path)
+    {
         var project = new Project();
-        project.Open(Write(text));
+        project.Open(path);
         return project;
     }
 

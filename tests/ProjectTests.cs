@@ -33,27 +33,19 @@ public class ProjectTests
     public void SaveWritesOnlyWhenEditedAndSaveAsRoundTrips()
     {
         var path = Model.Write(Model.Base);
-        var project = new Project();
-        project.Open(path);
+        var project = Model.OpenFile(path);
         File.Delete(path);
         project.Save();
         Assert.False(File.Exists(path));
 
         project.Junctions["J2"].InvertElev = 8.5;
         project.Save();
-        Assert.Equal(8.5, OpenAgain(path).Junctions["J2"].InvertElev);
+        Assert.Equal(8.5, Model.OpenFile(path).Junctions["J2"].InvertElev);
 
         var copy = Model.Saved(project);
         Assert.Equal(copy, Model.Saved(Model.Open(copy)));
         Assert.Equal(Path.GetDirectoryName(path), project.Path);
         Assert.Equal("model", project.Name);
-    }
-
-    private static Project OpenAgain(string path)
-    {
-        var project = new Project();
-        project.Open(path);
-        return project;
     }
 
     [Fact]
