@@ -39,6 +39,12 @@ public class OutputTests
 
         var noPeriods = WriteResults(0);
         Assert.Equal(1, new Output().Open(noPeriods));
+
+        var badName = WriteResults();
+        var bytes = File.ReadAllBytes(badName);
+        BitConverter.GetBytes(1000000).CopyTo(bytes, 7 * 4);
+        File.WriteAllBytes(badName, bytes);
+        Assert.Equal(2, new Output().Open(badName));
     }
 
     [Fact]
@@ -71,6 +77,15 @@ public class OutputTests
         output.GetResultByName((long)ObjType.Link, "C2", (long)LinkParam.Flow, 4, ref value);
         Assert.Equal(ResultsFile.Value(ObjType.Link, 1, (int)LinkParam.Flow, 4), value);
         Assert.Equal(-1, output.GetResultByName((long)ObjType.Subcatchment, "S9", 0, 1, ref value));
+        output.Close();
+
+        var project = Model.Open();
+        project.Junctions.Remove("J1");
+        var path = Path.Combine(Model.NewFolder(), "fewer.out");
+        ResultsFile.Write(project, path, Start, 900, 2);
+        output.Open(path);
+        output.GetResultByName((long)ObjType.Node, "O1", (long)NodeParam.Depth, 2, ref value);
+        Assert.Equal(ResultsFile.Value(ObjType.Node, 1, (int)NodeParam.Depth, 2), value);
         output.Close();
     }
 }

@@ -67,8 +67,7 @@ namespace Pridetro.SWMM.Output
         }
         /// <summary>
         /// Returns 0 on success and 1 when the file is too short or its header and trailer fail the
-        /// checks. Because ret starts at 2, an exception while opening or reading the trailer
-        /// returns 2.
+        /// checks. An exception while opening or reading the file returns 2.
         /// </summary>
         public int Open(string Path)
         {
@@ -142,6 +141,10 @@ namespace Pridetro.SWMM.Output
                 FileSystem.FileGet(Fout, ref SWMM_Npolluts); //# pollutants
                                                     //--- read ID name strings from beginning of ID section
                 FileSystem.Seek(Fout, IDStartPos + 1);
+                // A second Open on this instance starts the name lists afresh.
+                SubcatchNameList.Clear();
+                NodeNameList.Clear();
+                LinkNameList.Clear();
 
                 #region 读取ID
 
@@ -270,7 +273,7 @@ namespace Pridetro.SWMM.Output
             catch
             {
                 FileSystem.FileClose(Fout);
-                return ret;
+                return 2;
             }
         }
 
