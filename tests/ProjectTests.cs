@@ -105,6 +105,11 @@ public class ProjectTests
         Assert.Equal(0, project.Conduits.Count);
         Assert.Null(project.Coordinates["J2"]);
         Assert.NotNull(project.Coordinates["O1"]);
+
+        project = Model.Open();
+        Assert.True(project.Junctions.Remove(new List<string> { "j2" }));
+        Assert.Equal("J1", Assert.Single(project.Junctions).Name);
+        Assert.Equal(0, project.Conduits.Count);
     }
 
     [Fact]

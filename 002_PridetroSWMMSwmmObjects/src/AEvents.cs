@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 
 namespace Pridetro.SWMM.SwmmObjects
 {
@@ -12,9 +13,9 @@ namespace Pridetro.SWMM.SwmmObjects
         /// New events default to today's date in MM/dd/yyyy form and midnight for both start and
         /// end.
         /// </summary>
-        private object _startDate = DateTime.Now.ToString("MM/dd/yyyy");
+        private object _startDate = DateTime.Now.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture);
         private object _startTime = "00:00";
-        private object _endDate = DateTime.Now.ToString("MM/dd/yyyy");
+        private object _endDate = DateTime.Now.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture);
         private object _endTime = "00:00";
         #endregion 成员变量
 

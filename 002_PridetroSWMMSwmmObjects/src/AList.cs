@@ -6,7 +6,8 @@ namespace Pridetro.SWMM.SwmmObjects
 {
 
     /// <summary>
-    /// Simple list that flags HasEdited on every change made through Add, Remove or Clear.
+    /// Simple list that flags HasEdited on every change made through Add, Remove, Clear or the
+    /// indexer.
     /// </summary>
     public class AList<T> : SwmmObj, IEnumerable<T>
     {
@@ -86,8 +87,8 @@ namespace Pridetro.SWMM.SwmmObjects
 
             set
             {
-                // Setting through the indexer does not mark the list as edited.
                 _list[Index] = value;
+                HasEdited = true;
             }
         }
         

@@ -71,8 +71,7 @@ namespace Pridetro.SWMM.SwmmObjects
         {
             foreach (var item in _subcatchAdjustments)
             {
-                // Rename matching ignores case, while the removal handlers below compare names
-                // exactly.
+                // Rename matching ignores case, as the single removal handler below does.
                 if (item.Subcatch.ToLower() == e.OldName.ToLower())
                 {
                     item.Subcatch = e.NewName;
@@ -82,7 +81,7 @@ namespace Pridetro.SWMM.SwmmObjects
 
         public void OnSubcatchmentRemoved(object sender, EventArgs e)
         {
-            _subcatchAdjustments.Remove(subcatchAdjust => subcatchAdjust.Subcatch == ((NamedObj)sender).Name);
+            _subcatchAdjustments.Remove(subcatchAdjust => subcatchAdjust.Subcatch.ToLower() == ((NamedObj)sender).Name.ToLower());
         }
 
         public void OnSubcatchmentBatchRemoved(object sender, EventArgs e)
@@ -126,8 +125,8 @@ namespace Pridetro.SWMM.SwmmObjects
             switch (arr[0])
             {
                 case "TEMPERATURE":
-                    // double.Parse uses the current culture, so a decimal-comma locale reads "0.5"
-                    // differently.
+                    // double.Parse uses the current culture, which Project sets to the invariant
+                    // culture while it reads a file.
                     _temp.Jan = double.Parse(arr[1]);
                     _temp.Feb = double.Parse(arr[2]);
                     _temp.Mar = double.Parse(arr[3]);

@@ -48,10 +48,11 @@ namespace Pridetro.SWMM.SwmmObjects
         {
             string[] splited = Func.SplitLine(Line);
             // Tokens 0 and 1 are the inlet name and CURB, so length is token 2, height token 3 and
-            // throat angle token 4.
+            // the optional throat angle token 4; without it the angle keeps its default.
             _length = Double.Parse(splited[2]);
             _height = Double.Parse(splited[3]);
-            _throatAngle = splited[4];
+            if (splited.Length > 4)
+                _throatAngle = splited[4];
         }
         /// <summary>
         /// 获取inp文本格式。

@@ -132,7 +132,8 @@ namespace Pridetro.SWMM.SwmmObjects
             //统计，列数
             string[] Columns = Func.SplitLine(Line);
             //增加1条记录
-            if (Columns.Length == 4)
+            // A four-column line that repeats the current curve's name adds a point to that curve.
+            if (Columns.Length == 4 && Columns[0] != Name)
             {
                 Curve curve = new Curve();
                 curve.ReadLine(Line);
@@ -149,7 +150,7 @@ namespace Pridetro.SWMM.SwmmObjects
                 Add(curve);
             }
             //修改1条记录
-            else if (Columns.Length == 3)
+            else if (Columns.Length == 3 || Columns.Length == 4)
             {
                 // A point line before any curve header cannot be placed, so it is raised with the
                 // line text as the message.

@@ -262,7 +262,7 @@ namespace Pridetro.SWMM.SwmmObjects
             {
                 // A removed curve resets the reference to "*", the same marker used when no curve
                 // is set.
-                if (item.TD_CN == ((NamedObj)sender).Name)
+                if (item.TD_CN.ToLower() == ((NamedObj)sender).Name.ToLower())
                     item.TD_CN = "*";
             }
         }

@@ -68,9 +68,9 @@ namespace Pridetro.SWMM.SwmmObjects
         public Monthly File
         {
             get { return _file; }
-            // Swapping in a new Monthly does not hook its Edited event, so later edits inside the
-            // replacement do not set HasEdited.
+            // A new Monthly gets its Edited event hooked, so later edits inside it set HasEdited.
             set { _file = value;
+                _file.Edited += (sender, e) => { HasEdited = true; };
                 HasEdited = true;
             }
         }
@@ -78,7 +78,7 @@ namespace Pridetro.SWMM.SwmmObjects
         public Monthly MonthAvg
         {
             get { return _monthAvg; }
-            set { _monthAvg = value;  HasEdited = true; }
+            set { _monthAvg = value; _monthAvg.Edited += (sender, e) => { HasEdited = true; }; HasEdited = true; }
         }
 
         private object _isDryOnly = "NO";
@@ -105,8 +105,8 @@ namespace Pridetro.SWMM.SwmmObjects
             {
                 case "CONSTANT":
                     _source = "CONSTANT";
-                    // double.Parse uses the current culture, so decimal separators depend on the
-                    // machine running the program.
+                    // double.Parse uses the current culture, which Project sets to the invariant
+                    // culture while it reads a file.
                     _constant = double.Parse(lines[1]);
                     break;
                 case "TIMESERIES":
@@ -294,16 +294,16 @@ namespace Pridetro.SWMM.SwmmObjects
                         switch (entries[0])
                         {
                             case "CONSTANT":
-                                _source = "CONSTANT";
-                                _constant = double.Parse(entries[1]);
+                                Source = "CONSTANT";
+                                Constant = double.Parse(entries[1]);
                                 break;
                             case "TIMESERIES":
-                                _source = "TIMESERIES";
+                                Source = "TIMESERIES";
                                 if (entries.Length > 1)
-                                    _timeSeries = entries[1];
+                                    TimeSeries = entries[1];
                                 break;
                             case "FILE":
-                                _source = "FILE";
+                                Source = "FILE";
                                 _file.Jan = double.Parse(entries[1]);
                                 _file.Feb = double.Parse(entries[2]);
                                 _file.Mar = double.Parse(entries[3]);
@@ -318,7 +318,7 @@ namespace Pridetro.SWMM.SwmmObjects
                                 _file.Dec = double.Parse(entries[12]);
                                 break;
                             case "MONTHLY":
-                                _source = "MONTHLY";
+                                Source = "MONTHLY";
                                 _monthAvg.Jan = double.Parse(entries[1]);
                                 _monthAvg.Feb = double.Parse(entries[2]);
                                 _monthAvg.Mar = double.Parse(entries[3]);
@@ -333,13 +333,13 @@ namespace Pridetro.SWMM.SwmmObjects
                                 _monthAvg.Dec = double.Parse(entries[12]);
                                 break;
                             case "TEMPERATURE":
-                                _source = "TEMPERATURE";
+                                Source = "TEMPERATURE";
                                 break;
                             case "RECOVERY":
-                                _recovery = entries[1];
+                                Recovery = entries[1];
                                 break;
                             case "DRY_ONLY":
-                                _isDryOnly = entries[1];
+                                IsDryOnly = entries[1];
                                 break;
                         }
                     }

@@ -126,7 +126,7 @@ namespace Pridetro.SWMM.SwmmObjects
                 string[] strlines = SplitLines(lines);
                 while (i < strlines.Length)
                 {
-                    if (strlines[i] == string.Empty)
+                    if (strlines[i].Trim() == string.Empty)
                     {
                         i++; continue;
                     }
@@ -154,7 +154,7 @@ namespace Pridetro.SWMM.SwmmObjects
                 string[] strlines = SplitLines(lines);
                 while (i < strlines.Length)
                 {
-                    if (strlines[i] == string.Empty)
+                    if (strlines[i].Trim() == string.Empty)
                     {
                         i++; continue;
                     }

@@ -175,9 +175,7 @@ namespace Pridetro.SWMM.SwmmObjects
         public void OnNodeBatchRemoved(object sender, EventArgs e)
         {
             List<string> list = sender as List<string>;
-            // Usages whose own names appear in the list are removed first. Nodes in the list are
-            // then set to "*" on the remaining usages.
-            Remove(list);
+            // Nodes in the list are set to "*" on the usages, as a single removal does.
             foreach (string str in list)
             {
                 foreach (InletUsage inletUsage in this)

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 
 namespace Pridetro.SWMM.SwmmObjects
 {
@@ -90,37 +91,37 @@ namespace Pridetro.SWMM.SwmmObjects
         public double Thick
         {
             set { SetProperty(ref _thick, value); }
-            get { return System.Convert.ToDouble(_thick); }
+            get { return System.Convert.ToDouble(_thick, CultureInfo.InvariantCulture); }
         }
         public double Porosity
         {
             set { SetProperty(ref _porosity, value); }
-            get { return System.Convert.ToDouble(_porosity); }
+            get { return System.Convert.ToDouble(_porosity, CultureInfo.InvariantCulture); }
         }
         public double FieldCap
         {
             set { SetProperty(ref _fieldCap, value); }
-            get { return System.Convert.ToDouble(_fieldCap); }
+            get { return System.Convert.ToDouble(_fieldCap, CultureInfo.InvariantCulture); }
         }
         public double Wilt
         {
             set { SetProperty(ref _wilt, value); }
-            get { return System.Convert.ToDouble(_wilt); }
+            get { return System.Convert.ToDouble(_wilt, CultureInfo.InvariantCulture); }
         }
         public double Conduct
         {
             set { SetProperty(ref _conduct, value); }
-            get { return System.Convert.ToDouble(_conduct); }
+            get { return System.Convert.ToDouble(_conduct, CultureInfo.InvariantCulture); }
         }
         public double ConductSlope
         {
             set { SetProperty(ref _conductSlope, value); }
-            get { return System.Convert.ToDouble(_conductSlope); }
+            get { return System.Convert.ToDouble(_conductSlope, CultureInfo.InvariantCulture); }
         }
         public double Suction
         {
             set { SetProperty(ref _suction, value); }
-            get { return System.Convert.ToDouble(_suction); }
+            get { return System.Convert.ToDouble(_suction, CultureInfo.InvariantCulture); }
         }
 
         /// <summary>
@@ -160,22 +161,22 @@ namespace Pridetro.SWMM.SwmmObjects
         public double Thick
         {
             set { SetProperty(ref _thick, value); }
-            get { return System.Convert.ToDouble(_thick); }
+            get { return System.Convert.ToDouble(_thick, CultureInfo.InvariantCulture); }
         }
         public double VoidRatio
         {
             set { SetProperty(ref _voidRatio, value); }
-            get { return System.Convert.ToDouble(_voidRatio); }
+            get { return System.Convert.ToDouble(_voidRatio, CultureInfo.InvariantCulture); }
         }
         public double Seepage
         {
             set { SetProperty(ref _seepage, value); }
-            get { return System.Convert.ToDouble(_seepage); }
+            get { return System.Convert.ToDouble(_seepage, CultureInfo.InvariantCulture); }
         }
         public double Clog
         {
             set { SetProperty(ref _clog, value); }
-            get { return System.Convert.ToDouble(_clog); }
+            get { return System.Convert.ToDouble(_clog, CultureInfo.InvariantCulture); }
         }
 
         /// <summary>
@@ -225,32 +226,32 @@ namespace Pridetro.SWMM.SwmmObjects
         public double DrainCoef
         {
             set { SetProperty(ref _drainCoef, value); }
-            get { return System.Convert.ToDouble(_drainCoef); }
+            get { return System.Convert.ToDouble(_drainCoef, CultureInfo.InvariantCulture); }
         }
         public double DrainExp
         {
             set { SetProperty(ref _drainExp, value); }
-            get { return System.Convert.ToDouble(_drainExp); }
+            get { return System.Convert.ToDouble(_drainExp, CultureInfo.InvariantCulture); }
         }
         public double DrainOffset
         {
             set { SetProperty(ref _drainOffset, value); }
-            get { return System.Convert.ToDouble(_drainOffset); }
+            get { return System.Convert.ToDouble(_drainOffset, CultureInfo.InvariantCulture); }
         }
         public double DrainDelay
         {
             set { SetProperty(ref _drainDelay, value); }
-            get { return System.Convert.ToDouble(_drainDelay); }
+            get { return System.Convert.ToDouble(_drainDelay, CultureInfo.InvariantCulture); }
         }
         public double OpenLevel
         {
             set { SetProperty(ref _openLevel, value); }
-            get { return System.Convert.ToDouble(_openLevel); }
+            get { return System.Convert.ToDouble(_openLevel, CultureInfo.InvariantCulture); }
         }
         public double ClosedLevel
         {
             set { SetProperty(ref _closedLevel, value); }
-            get { return System.Convert.ToDouble(_closedLevel); }
+            get { return System.Convert.ToDouble(_closedLevel, CultureInfo.InvariantCulture); }
         }
         public string CtlCurve
         {
@@ -307,17 +308,17 @@ namespace Pridetro.SWMM.SwmmObjects
         public double Thick
         {
             set { SetProperty(ref _thick, value); }
-            get { return System.Convert.ToDouble(_thick); }
+            get { return System.Convert.ToDouble(_thick, CultureInfo.InvariantCulture); }
         }
         public double VoidFrac
         {
             set { SetProperty(ref _voidFrac, value); }
-            get { return System.Convert.ToDouble(_voidFrac); }
+            get { return System.Convert.ToDouble(_voidFrac, CultureInfo.InvariantCulture); }
         }
         public double Rough
         {
             set { SetProperty(ref _rough, value); }
-            get { return System.Convert.ToDouble(_rough); }
+            get { return System.Convert.ToDouble(_rough, CultureInfo.InvariantCulture); }
         }
         public ADrainMat()
         {
@@ -355,37 +356,37 @@ namespace Pridetro.SWMM.SwmmObjects
         public double Thick
         {
             set { SetProperty(ref _thick, value); }
-            get { return System.Convert.ToDouble(_thick); }
+            get { return System.Convert.ToDouble(_thick, CultureInfo.InvariantCulture); }
         }
         public double VoidRatio
         {
             set { SetProperty(ref _voidRatio, value); }
-            get { return System.Convert.ToDouble(_voidRatio); }
+            get { return System.Convert.ToDouble(_voidRatio, CultureInfo.InvariantCulture); }
         }
         public double Imperv
         {
             set { SetProperty(ref _imperv, value); }
-            get { return System.Convert.ToDouble(_imperv); }
+            get { return System.Convert.ToDouble(_imperv, CultureInfo.InvariantCulture); }
         }
         public double Perm
         {
             set { SetProperty(ref _perm, value); }
-            get { return System.Convert.ToDouble(_perm); }
+            get { return System.Convert.ToDouble(_perm, CultureInfo.InvariantCulture); }
         }
         public double Clog
         {
             set { SetProperty(ref _clog, value); }
-            get { return System.Convert.ToDouble(_clog); }
+            get { return System.Convert.ToDouble(_clog, CultureInfo.InvariantCulture); }
         }
         public double RegenInterval
         {
             set { SetProperty(ref _regenInterval, value); }
-            get { return System.Convert.ToDouble(_regenInterval); }
+            get { return System.Convert.ToDouble(_regenInterval, CultureInfo.InvariantCulture); }
         }
         public double RegenFrac
         {
             set { SetProperty(ref _regenFrac, value); }
-            get { return System.Convert.ToDouble(_regenFrac); }
+            get { return System.Convert.ToDouble(_regenFrac, CultureInfo.InvariantCulture); }
         }
         /// <summary>
         /// For example, a new pavement writes 0, 0.15, 0, 100, 0, 0, 0 until a PAVEMENT line

@@ -276,7 +276,6 @@ namespace Pridetro.SWMM.SwmmObjects
         public void OnNodeBatchRemoved(object sender, EventArgs e)
         {
             List<string> names = (List<string>)sender;
-            Remove(names);
 
             foreach (string name in names)
             {

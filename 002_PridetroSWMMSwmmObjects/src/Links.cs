@@ -30,8 +30,8 @@ namespace Pridetro.SWMM.SwmmObjects
         public void OnNodeRemoved(object sender, EventArgs e)
         {
             // Removes every link that touches the removed node at either end. Names are compared
-            // case-sensitively here, unlike the rename handler.
-            this.Remove(pLink => pLink.FromNode == ((NamedObj)sender).Name || pLink.ToNode == ((NamedObj)sender).Name);
+            // without regard to case, like the rename handler.
+            this.Remove(pLink => pLink.FromNode.ToLower() == ((NamedObj)sender).Name.ToLower() || pLink.ToNode.ToLower() == ((NamedObj)sender).Name.ToLower());
         }
 
         /// <summary>

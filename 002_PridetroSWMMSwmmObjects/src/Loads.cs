@@ -21,8 +21,8 @@ namespace Pridetro.SWMM.SwmmObjects
         {
             foreach (var pLoad in this)
             {
-                // The match is case-sensitive, unlike the pollutant rename handler below.
-                if (pLoad.Name == e.OldName)
+                // The match ignores case, like the pollutant rename handler below.
+                if (pLoad.Name.ToLower() == e.OldName.ToLower())
                 {
                     pLoad.Name = e.NewName;
                 }

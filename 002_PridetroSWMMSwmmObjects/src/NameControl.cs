@@ -58,9 +58,9 @@ namespace Pridetro.SWMM.SwmmObjects
         public void Add(string Name)
         {
             // Names are stored in lower case, so uniqueness ignores case. Adding a duplicate
-            // throws from the dictionary.
-            _list.Add(Name.ToLower());
+            // throws from the dictionary, before the list takes it.
             _dic.Add(Name.ToLower(), 0);
+            _list.Add(Name.ToLower());
         }
 
         public bool Contain(string Name)

@@ -70,10 +70,11 @@ namespace Pridetro.SWMM.SwmmObjects
         /// <param name="NamedObj">NamedObj类型</param>
         public override void Add(T NamedObj)
         {
-            this._list.Add(NamedObj);
-            // Keys are lowered, so names that differ only in case throw here.
-            this._dic.Add(NamedObj.Name.ToLower(), NamedObj);
+            // A taken name throws from the name manager or, for names that differ only in case,
+            // from the dictionary, before the object joins the list.
             if(_controlName) _pNameControl.Add(NamedObj.Name);
+            this._dic.Add(NamedObj.Name.ToLower(), NamedObj);
+            this._list.Add(NamedObj);
             this.Added?.Invoke(NamedObj, new EventArgs());
             // The name-change handler is attached after Added fires, so the name stays fixed
             // during Added.
@@ -131,10 +132,10 @@ namespace Pridetro.SWMM.SwmmObjects
         /// <returns>是否成功删除</returns>
         public bool Remove(List<string> NameList)
         {
+            // Names are taken as stored, so RemoveAll and the handlers match them in any case.
+            NameList = NameList.ConvertAll(Name => this[Name] == null ? Name : this[Name].Name);
             if (_controlName)
                 _pNameControl.Remove(NameList);
-            // RemoveAll matches names case-sensitively, while the dictionary and name manager
-            // remove them case-insensitively.
             _list.RemoveAll(namedObj => NameList.Contains(namedObj.Name));
             foreach (var Name in NameList)
                 _dic.Remove(Name.ToLower());

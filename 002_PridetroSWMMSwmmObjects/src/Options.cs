@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 
 namespace Pridetro.SWMM.SwmmObjects
 {
@@ -8,9 +9,10 @@ namespace Pridetro.SWMM.SwmmObjects
     internal class Options : SwmmObj, IOptions
     {
         /// <summary>
-        /// Set only while reading lines, never through a property setter.
+        /// The machine's processor count, refreshed while reading lines; never set through a
+        /// property setter.
         /// </summary>
-        private int _coreCount;
+        private int _coreCount = Environment.ProcessorCount;
 
         /// <summary>
         /// 流量单位
@@ -399,9 +401,8 @@ namespace Pridetro.SWMM.SwmmObjects
         {
             string[] strs = Func.SplitLine(Line);
 
-            // Numeric parsing uses the current culture. ToString writes numbers with the current
-            // culture as well, so files stay readable only on machines with the same decimal
-            // separator.
+            // Numeric parsing uses the current culture, which Project sets to the invariant
+            // culture while it reads or writes a file, so the dot is the decimal separator.
             switch (strs[0])
             {
                 case "FLOW_UNITS":
@@ -538,8 +539,7 @@ namespace Pridetro.SWMM.SwmmObjects
                     break;
             }
 
-            // CoreCount has no setter and is filled only here or in the Lines setter. Before any
-            // line is read it is 0.
+            // CoreCount has no setter and is refreshed only here or in the Lines setter.
             _coreCount = Environment.ProcessorCount;
         }
 
@@ -551,14 +551,14 @@ namespace Pridetro.SWMM.SwmmObjects
         object _infil = "HORTON";
         object _flowRoute = "KINWAVE";
         /// <summary>
-        /// Default dates are today's date. In a custom format string, "/" is replaced by the
-        /// current culture's date separator, so the text is not always slash-separated.
+        /// Default dates are today's date, slash-separated in the invariant culture whatever the
+        /// current culture's date separator.
         /// </summary>
-        object _startDate = DateTime.Now.ToString("MM/dd/yyyy");
+        object _startDate = DateTime.Now.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture);
         object _startTime = "00:00:00";
-        object _endDate = DateTime.Now.ToString("MM/dd/yyyy");
+        object _endDate = DateTime.Now.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture);
         object _endTime = "06:00:00";
-        object _reportStartDate = DateTime.Now.ToString("MM/dd/yyyy");
+        object _reportStartDate = DateTime.Now.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture);
         object _reportStartTime = "00:00:00";
         object _sweepStart = "1/1";
         object _sweepEnd = "12/31";
@@ -851,7 +851,7 @@ namespace Pridetro.SWMM.SwmmObjects
                         }
 
                         // The core count is refreshed on every line, including lines with unknown
-                        // keys. Until some line has been read, CoreCount stays 0.
+                        // keys.
                         _coreCount = Environment.ProcessorCount;
                     }
                     catch

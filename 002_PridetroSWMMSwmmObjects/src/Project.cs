@@ -1,6 +1,8 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Text;
+using System.Threading;
 namespace Pridetro.SWMM.SwmmObjects
 {
     public class Project : IProjectSetup, IProject
@@ -1236,8 +1238,6 @@ namespace Pridetro.SWMM.SwmmObjects
             _weirs.Added += onLinkNameChanged;
             _orifices.Added += onLinkNameChanged;
             _outlets.Added += onLinkNameChanged;
-            //增加一个断面时
-            _xsections.Added += onXsectChanged;
             //增加一个土地利用时
             _landuses.Added += onLanduseNameChanged;
             //增加一个lid控制时
@@ -1861,6 +1861,19 @@ namespace Pridetro.SWMM.SwmmObjects
             "[INLETS]",
             "[INLET_USAGE]"};
 
+        /// <summary>
+        /// The model file writes numbers and dates in one form on every machine, so it is read and
+        /// written in the invariant culture; the caller's culture comes back on dispose.
+        /// </summary>
+        private sealed class FileCulture : IDisposable
+        {
+            private readonly CultureInfo _culture = Thread.CurrentThread.CurrentCulture;
+
+            public FileCulture() { Thread.CurrentThread.CurrentCulture = CultureInfo.InvariantCulture; }
+
+            public void Dispose() { Thread.CurrentThread.CurrentCulture = _culture; }
+        }
+
         //读取inp文件
         private void readInput(string InpPath)
         {
@@ -2178,7 +2191,7 @@ namespace Pridetro.SWMM.SwmmObjects
                 // ".inp".
                 _path = System.IO.Path.GetDirectoryName(InpPath);
                 _name = System.IO.Path.GetFileNameWithoutExtension(InpPath);
-                readInput(InpPath);
+                using (new FileCulture()) readInput(InpPath);
 
                 // Geometry is repaired before validation, so validate() sees the repaired vertex
                 // counts.
@@ -2271,6 +2284,7 @@ namespace Pridetro.SWMM.SwmmObjects
 
             // The file is overwritten in place, not through a temporary file. An exception part
             // way through leaves a truncated file, and the writer is not closed on that path.
+            using var culture = new FileCulture();
             StreamWriter inp_writer = new StreamWriter(_path + "\\" + _name + ".inp", false, Encoding.Default);
             //写标题段
             if (_title == "")

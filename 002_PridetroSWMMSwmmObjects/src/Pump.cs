@@ -88,8 +88,8 @@ namespace Pridetro.SWMM.SwmmObjects
             _toNode = TempArr[2];
             _pumpCurve = TempArr[3];
             _initStatus = TempArr[4];
-            // Depths are parsed with the current culture, as ToString writes them. A file written
-            // under one decimal separator may not read back under another.
+            // Depths are parsed with the current culture, as ToString writes them; Project sets
+            // the invariant culture for both, so files use the dot on every machine.
             _startDepth = double.Parse(TempArr[5]);
             _shutDepth = double.Parse(TempArr[6]);
         }

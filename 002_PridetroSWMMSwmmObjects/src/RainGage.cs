@@ -204,7 +204,7 @@ namespace Pridetro.SWMM.SwmmObjects
             _format = TempArr[1];
             _interval = TempArr[2];
             _scf = TempArr[3];
-            _source = TempArr[4];
+            _source = TempArr[4].ToUpper();
             // Fields after the fifth are read only for a known source. A TIMESERIES line needs 6
             // fields and a FILE line needs 8, or an index error is thrown.
             switch (_source)

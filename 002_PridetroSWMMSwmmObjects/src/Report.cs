@@ -217,8 +217,8 @@ namespace Pridetro.SWMM.SwmmObjects
                     _isAverage = Temp[1];
                     break;
                 case "SUBCATCHMENTS":
-                    // Only the exact text "ALL" selects all. NONE, or any other token, is kept as
-                    // a name in the list.
+                    // Only the exact text "ALL" selects all. NONE, which ToString writes for an
+                    // empty list, adds no name; any other token is kept as a name in the list.
                     if (Temp[1] == "ALL")
                     {
                         _isSubcatchAll = true;
@@ -226,7 +226,7 @@ namespace Pridetro.SWMM.SwmmObjects
                     else
                     {
                         _isSubcatchAll = false;
-                        foreach (var t in Temp.Skip(1))
+                        foreach (var t in Temp.Skip(1).Where(n => n != "NONE"))
                         {
                             _subcatchList.Add(t);
                         }
@@ -240,7 +240,7 @@ namespace Pridetro.SWMM.SwmmObjects
                     else
                     {
                         _isNodeAll = false;
-                        foreach (var t in Temp.Skip(1))
+                        foreach (var t in Temp.Skip(1).Where(n => n != "NONE"))
                         {
                             _nodeList.Add(t);
                         }
@@ -254,7 +254,7 @@ namespace Pridetro.SWMM.SwmmObjects
                     else
                     {
                         _isLinkAll = false;
-                        foreach (var t in Temp.Skip(1))
+                        foreach (var t in Temp.Skip(1).Where(n => n != "NONE"))
                         {
                             _linkList.Add(t);
                         }
@@ -499,10 +499,19 @@ namespace Pridetro.SWMM.SwmmObjects
                 }
                 return ReturnValue.ToString();
             }
-            // Each non-empty line that does not start with ';' is parsed like ReadLine. List
-            // values are added to the current lists, so setting this twice repeats the names.
+            // Each non-empty line that does not start with ';' is parsed like ReadLine, after the
+            // options and lists are reset to their defaults, so the text replaces the report.
             set
             {
+                _isInput = "NO";
+                _isControls = "NO";
+                _isAverage = "NO";
+                _isSubcatchAll = true;
+                _isNodeAll = true;
+                _isLinkAll = true;
+                _subcatchList.Clear();
+                _nodeList.Clear();
+                _linkList.Clear();
                 if (value != string.Empty)
                 {
                     var TempArr = Func.SplitLines(value);
@@ -534,7 +543,7 @@ namespace Pridetro.SWMM.SwmmObjects
                                         else
                                         {
                                             _isSubcatchAll = false;
-                                            foreach (var t in Temp.Skip(1))
+                                            foreach (var t in Temp.Skip(1).Where(n => n != "NONE"))
                                             {
                                                 _subcatchList.Add(t);
                                             }
@@ -548,7 +557,7 @@ namespace Pridetro.SWMM.SwmmObjects
                                         else
                                         {
                                             _isNodeAll = false;
-                                            foreach (var t in Temp.Skip(1))
+                                            foreach (var t in Temp.Skip(1).Where(n => n != "NONE"))
                                             {
                                                 _nodeList.Add(t);
                                             }
@@ -562,7 +571,7 @@ namespace Pridetro.SWMM.SwmmObjects
                                         else
                                         {
                                             _isLinkAll = false;
-                                            foreach (var t in Temp.Skip(1))
+                                            foreach (var t in Temp.Skip(1).Where(n => n != "NONE"))
                                             {
                                                 _linkList.Add(t);
                                             }

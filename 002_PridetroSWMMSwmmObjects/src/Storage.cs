@@ -258,14 +258,13 @@ internal class Storages : Nodes<Storage>
     }
 
     /// <summary>
-    /// Unlike renames, removal matches names exactly, so a reference differing only in case keeps
-    /// the removed curve name.
+    /// Like renames, removal matches names without regard to case.
     /// </summary>
     public void OnCurveRemoved(object sender, EventArgs e)
     {
         foreach (var lStorage in this)
         {
-            if (lStorage.StoreCurve == ((NamedObj)sender).Name)
+            if (lStorage.StoreCurve.ToLower() == ((NamedObj)sender).Name.ToLower())
             {
                 lStorage.StoreCurve = "*";
             }

@@ -118,7 +118,7 @@ public class Subcatchment : NamedObj, ISubcatchment
         _slope = double.Parse(aa[6]);
         _curbLen = double.Parse(aa[7]);
 
-        if (aa.Length == 9)
+        if (aa.Length >= 9)
         {
             _snowPack = aa[8];
         }

@@ -46,10 +46,9 @@ namespace Pridetro.SWMM.SwmmObjects
         public UnnamedObjs<ATimeSerie> Collection
         {
             get { return _collection; }
-            // Replacing the collection flags an edit, but the Edited handler stays attached to the
-            // collection made in the constructor, so edits inside a new collection are not
-            // reported here.
-            set { _collection = value; this.HasEdited = true; }
+            // Replacing the collection flags an edit, and the Edited handler moves to the new
+            // collection, so edits inside it are reported here.
+            set { _collection.Edited -= onCollectionEdited; _collection = value; _collection.Edited += onCollectionEdited; this.HasEdited = true; }
         }
         #endregion
 

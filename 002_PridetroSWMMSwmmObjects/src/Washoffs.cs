@@ -39,8 +39,8 @@ namespace Pridetro.SWMM.SwmmObjects
         {
             foreach (Washoff washoff in this)
             {
-                // Rows are matched to the deleted pollutant by exact, case-sensitive name.
-                washoff.Collection.Remove(aWashoff => aWashoff.Pollutant == ((NamedObj)sender).Name);
+                // Rows are matched to the deleted pollutant by name in any case, as renames are.
+                washoff.Collection.Remove(aWashoff => aWashoff.Pollutant.ToLower() == ((NamedObj)sender).Name.ToLower());
             }
             // This runs after the row removal. It drops any land use whose washoff was left with
             // no rows.

@@ -120,7 +120,8 @@ namespace Pridetro.SWMM.SwmmObjects
             if (this._descrip.ToString().Trim() != "")
                 str = StdStrForDescription(this._descrip.ToString()) + "\r\n";
             // With no curve the line ends at the last field in use. That is the road surface for
-            // ROADWAY and CanSur for every other type.
+            // ROADWAY and CanSur for every other type. An empty road surface is written as "*",
+            // so its column stays filled.
             if (this._coefCurve.ToString() == string.Empty)
             {
                 // The comparison is exact and case-sensitive. Any other spelling gets the shorter
@@ -138,7 +139,7 @@ namespace Pridetro.SWMM.SwmmObjects
                         + this._endCoef.ToString().PadRight(8) + " "
                         + this._canSur.ToString().PadRight(16) + " "
                         + this._roadWidth.ToString().PadRight(8) + " "
-                        + this._roadSurf.ToString();
+                        + (this._roadSurf.ToString() == string.Empty ? "*" : this._roadSurf.ToString());
                 }
                 else
                 {
@@ -170,7 +171,7 @@ namespace Pridetro.SWMM.SwmmObjects
                         + this._endCoef.ToString().PadRight(8) + " "
                         + this._canSur.ToString().PadRight(16) + " "
                         + this._roadWidth.ToString().PadRight(8) + " "
-                        + this._roadSurf.ToString().PadRight(16) + " "
+                        + (this._roadSurf.ToString() == string.Empty ? "*" : this._roadSurf.ToString()).PadRight(16) + " "
                         + this._coefCurve.ToString();
                 }
                 else
@@ -211,8 +212,8 @@ namespace Pridetro.SWMM.SwmmObjects
             this._fromNode = Args[1];
             this._toNode = Args[2];
             this._type = Args[3];
-            // double.Parse uses the current culture. ToString writes numbers the same way, so a
-            // file saved and read on one machine round-trips.
+            // double.Parse uses the current culture. ToString writes numbers the same way, and
+            // Project sets the invariant culture for both, so a file round-trips on any machine.
             this._inOffset = double.Parse(Args[4]);
             this._dsCoef = double.Parse(Args[5]);
             this._flapGate = Args[6];
@@ -224,7 +225,7 @@ namespace Pridetro.SWMM.SwmmObjects
             if (this._type.ToString() == "ROADWAY")
             {
                 this._roadWidth = double.Parse(Args[10]);
-                this._roadSurf = Args[11];
+                this._roadSurf = Args[11] == "*" ? string.Empty : Args[11];
             }
             // A 12-field ROADWAY line sets no curve and leaves _coefCurve at its current value.
             if (Args.Length == 13)

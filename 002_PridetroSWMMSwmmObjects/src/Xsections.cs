@@ -67,9 +67,9 @@ namespace Pridetro.SWMM.SwmmObjects
         {
             foreach (Xsection xsection in this)
             {
-                // A deleted curve is matched by exact name. Its reference becomes "*" rather than
-                // "", so the Geom2 column stays filled when written.
-                if (xsection.Geom2 == ((NamedObj)sender).Name)
+                // A deleted curve is matched by name in any case. Its reference becomes "*" rather
+                // than "", so the Geom2 column stays filled when written.
+                if (xsection.Geom2.ToLower() == ((NamedObj)sender).Name.ToLower())
                 {
                     xsection.Geom2 = "*";
                 }
