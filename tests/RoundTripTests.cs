@@ -108,6 +108,10 @@ UH1 ALL Short 0.1 1 2 0 0 0
 
 [RDII]
 J1 UH1 0.25
+
+[LID_CONTROLS]
+BC1 BC
+BC1 SOIL 12 0.5 0.2 0.1 0.5 10 3.5
 ");
             Assert.Equal(1.5, project.Options.MinSurArea);
             Assert.Equal(0.01, project.Subareas["S1"].NImperv);
@@ -115,6 +119,7 @@ J1 UH1 0.25
             Assert.Equal(2.5, project.Temper.MonthAvg.Dec);
             Assert.Equal(0.25, project.Rdiis["J1"].SewerArea);
             Assert.Equal(0.1, project.Hydrographs["UH1"].ShortResponse.R);
+            Assert.Equal(0.5, project.LidCtls["BC1"].Soil.Conduct);
 
             var saved = Model.Saved(project);
             Assert.DoesNotContain(",", saved);

@@ -2282,9 +2282,9 @@ namespace Pridetro.SWMM.SwmmObjects
             _vertices.Sort();
             _polygons.Sort();
 
+            using var culture = new FileCulture();
             // The file is overwritten in place, not through a temporary file. An exception part
             // way through leaves a truncated file, and the writer is not closed on that path.
-            using var culture = new FileCulture();
             StreamWriter inp_writer = new StreamWriter(_path + "\\" + _name + ".inp", false, Encoding.Default);
             //写标题段
             if (_title == "")
