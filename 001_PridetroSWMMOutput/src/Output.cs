@@ -82,7 +82,6 @@ namespace Pridetro.SWMM.Output
 
             try
             {
-                ret = 2;
                 //--- open the file
                 Fout = FileSystem.FreeFile();
                 FileSystem.FileOpen(Fout, Path, OpenMode.Binary);
