@@ -98,15 +98,14 @@ namespace Pridetro.SWMM.SwmmObjects
                     _nChannel = double.Parse(LineArr[3]);
                     break;
                 case "X1":
-                    // X1 takes the name from token 1 and skips tokens 2, 5, 6 and 7 (three zero
-                    // placeholders); the point count in token 2 is not read and is recomputed from
-                    // the collection when writing.
+                    // X1 takes the name from token 1 and skips tokens 2, 5 and 6; the point count
+                    // in token 2 is not read and is recomputed from the collection when writing.
                     _name = LineArr[1];
                     _leftBank = double.Parse(LineArr[3]);
                     _rightBank = double.Parse(LineArr[4]);
-                    _meander = double.Parse(LineArr[8]);
-                    _stationMod = double.Parse(LineArr[9]);
-                    _elevMod = double.Parse(LineArr[10]);
+                    _meander = double.Parse(LineArr[7]);
+                    _stationMod = double.Parse(LineArr[8]);
+                    _elevMod = double.Parse(LineArr[9]);
                     break;
                 case "GR":
                     // GR values come in elevation then station pairs. An odd number of values
@@ -162,7 +161,7 @@ namespace Pridetro.SWMM.SwmmObjects
             //// 将各行内容整合并返回
             string temStr1 = Stroutput1 + ""
                 + "NC " + _nLeft.ToString().PadRight(8) + " " + _nRight.ToString().PadRight(8) + " " + _nChannel.ToString().PadRight(8) + "\r\n"//第二行
-                + "X1 " + _name.ToString().PadRight(8) + " " + "".ToString().PadRight(8) + " " + _collection.Count.ToString().PadRight(8) + " " + _leftBank.ToString().PadRight(8) + " " + _rightBank.ToString().PadRight(8) + " " + "0.0".ToString().PadRight(8) + " " + "0.0".ToString().PadRight(8) + " " + "0.0".ToString().PadRight(8) + " " + _meander.ToString().PadRight(8) + " " + _stationMod.ToString().PadRight(8) + " " + _elevMod.ToString().PadRight(8) + "\r\n"//第三行
+                + "X1 " + _name.ToString().PadRight(8) + " " + "".ToString().PadRight(8) + " " + _collection.Count.ToString().PadRight(8) + " " + _leftBank.ToString().PadRight(8) + " " + _rightBank.ToString().PadRight(8) + " " + "0.0".ToString().PadRight(8) + " " + "0.0".ToString().PadRight(8) + " " + _meander.ToString().PadRight(8) + " " + _stationMod.ToString().PadRight(8) + " " + _elevMod.ToString().PadRight(8) + "\r\n"//第三行
                 + tmpStr1;//第四行
             return temStr1;
         }
