@@ -96,7 +96,7 @@ namespace Pridetro.SWMM.Output
                 }
 
                 //--- read ID codes, offset, and # periods from end of file
-                FileSystem.Seek(Fout, (int)FileSystem.LOF(Fout) - 6 * RECORDSIZE + 1);
+                FileSystem.Seek(Fout, FileSystem.LOF(Fout) - 6 * RECORDSIZE + 1);
                 FileSystem.FileGet(Fout, ref IDStartPos); //ID starting pos
                 FileSystem.FileGet(Fout, ref InputStartPos); //input starting pos
                 FileSystem.FileGet(Fout, ref OutputStartPos); //output starting pos
@@ -157,7 +157,6 @@ namespace Pridetro.SWMM.Output
                     int temp_NameLength=0;
                     //--- read size of ID name string
 
-                    string temp_NameString = "";
                     FileSystem.FileGet(Fout, ref temp_NameLength);
 
                     //--- read the ID name string from file
@@ -166,8 +165,7 @@ namespace Pridetro.SWMM.Output
                     {
                         FileSystem.FileGet(Fout, ref chars[k]);
                     }
-                    temp_NameString = Encoding.GetEncoding("GBK").GetString(chars);
-                    SubcatchNameList.Add(temp_NameString.ToString());
+                    SubcatchNameList.Add(Encoding.GetEncoding("GBK").GetString(chars));
                 }
                 #endregion
 
@@ -177,7 +175,6 @@ namespace Pridetro.SWMM.Output
                     int temp_NameLength = 0;
                     //--- read size of ID name string
 
-                    string temp_NameString = "";
                     FileSystem.FileGet(Fout, ref temp_NameLength);
 
                     //--- read the ID name string from file
@@ -186,8 +183,7 @@ namespace Pridetro.SWMM.Output
                     {
                         FileSystem.FileGet(Fout, ref chars[k]);
                     }
-                    temp_NameString = Encoding.GetEncoding("GBK").GetString(chars);
-                    NodeNameList.Add(temp_NameString.ToString());
+                    NodeNameList.Add(Encoding.GetEncoding("GBK").GetString(chars));
                 }
                 #endregion
 
@@ -198,7 +194,6 @@ namespace Pridetro.SWMM.Output
                     int temp_NameLength = 0;
                     //--- read size of ID name string
 
-                    string temp_NameString = "";
                     FileSystem.FileGet(Fout, ref temp_NameLength);
 
                     //--- read the ID name string from file
@@ -207,8 +202,7 @@ namespace Pridetro.SWMM.Output
                     {
                         FileSystem.FileGet(Fout, ref chars[k]);
                     }
-                    temp_NameString = Encoding.GetEncoding("GBK").GetString(chars);
-                    LinkNameList.Add(temp_NameString.ToString());
+                    LinkNameList.Add(Encoding.GetEncoding("GBK").GetString(chars));
                 }
                 #endregion
 
@@ -226,7 +220,7 @@ namespace Pridetro.SWMM.Output
                 x += (5 * SWMM_Nlinks + 6) * RECORDSIZE;
 
                 //--- skip subcatchment/node/link result codes
-                x = (int)InputStartPos + x + 1;
+                x = InputStartPos + x + 1;
                 // Each count is followed by that many variable-code records. The codes are
                 // skipped, and only the counts are kept.
                 FileSystem.Seek(Fout,x);
@@ -246,7 +240,7 @@ namespace Pridetro.SWMM.Output
                 FileSystem.FileGet(Fout, ref SysVars);
 
                 //--- read beginning date and report step
-                FileSystem.Seek(Fout, (int)((int)OutputStartPos - 3 * RECORDSIZE + 1));
+                FileSystem.Seek(Fout, OutputStartPos - 3 * RECORDSIZE + 1);
                 FileSystem.FileGet(Fout, ref SWMM_StartDate);
                 FileSystem.FileGet(Fout, ref SWMM_ReportStep);
 
