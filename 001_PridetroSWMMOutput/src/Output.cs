@@ -1,7 +1,5 @@
 using Microsoft.VisualBasic;
-using System;
 using System.Collections.Generic;
-using System.Linq;
 using System.Text;
 
 namespace Pridetro.SWMM.Output
@@ -17,8 +15,6 @@ namespace Pridetro.SWMM.Output
         private const int NODE = (int)ObjType.Node;
         private const int LINK = (int)ObjType.Link;
         private const int SYS = (int)ObjType.System;
-        private const int INFINITE = -1;
-        private const int SW_SHOWNORMAL = 1;
         /// <summary>
         /// Size in bytes of one int or float record. The 8-byte dates take two records.
         /// </summary>
@@ -334,7 +330,6 @@ namespace Pridetro.SWMM.Output
             int ErrCode; // error code
             long x; // No. of bytes saved on output file
             long z, y; // file position
-            float x1 = 0; //return value
             Value = 0;
             ErrCode = 0;
 
@@ -373,8 +368,7 @@ namespace Pridetro.SWMM.Output
 
             FileSystem.Seek(Fout, z);
             //--- read requested parameter value from file
-            FileSystem.FileGet(Fout, ref x1);
-            Value = x1;
+            FileSystem.FileGet(Fout, ref Value);
             // 1 is returned whenever a value was read.
             return (1);
         }
