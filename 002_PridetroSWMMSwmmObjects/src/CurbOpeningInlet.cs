@@ -14,8 +14,8 @@ namespace Pridetro.SWMM.SwmmObjects
     public class CurbOpeningInlet : SwmmObj
     {
         private object _throatAngle = "VERTICAL";
-        private object _length = (double)0.6;
-        private object _height = (double)0.15;
+        private object _length = 0.6;
+        private object _height = 0.15;
         public string ThroatAngle
         {
             get

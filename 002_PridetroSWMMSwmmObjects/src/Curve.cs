@@ -87,12 +87,12 @@ namespace Pridetro.SWMM.SwmmObjects
                 else if (i == _collection.Count - 1)
                     result.Append(
                         _name.ToString().PadRight(16) + " " +
-                        "".ToString().PadRight(16) + " " +
+                        "".PadRight(16) + " " +
                         _collection[i].Col1.ToString().PadRight(16) + " " +
                         _collection[i].Col2.ToString().PadRight(16));
                 else result.AppendLine(
                        _name.ToString().PadRight(16) + " " +
-                       "".ToString().PadRight(16) + " " +
+                       "".PadRight(16) + " " +
                        _collection[i].Col1.ToString().PadRight(16) + " " +
                        _collection[i].Col2.ToString().PadRight(16));
             }

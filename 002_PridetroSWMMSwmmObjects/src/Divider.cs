@@ -133,7 +133,7 @@ namespace Pridetro.SWMM.SwmmObjects
                         _invertElev.ToString().PadRight(8) + " " +
                         _divertLink.ToString().PadRight(16) + " " +
                         _type.ToString().PadRight(16) + " " +
-                        _cd_CutFlow.ToString().ToString().PadRight(8) + " " +
+                        _cd_CutFlow.ToString().PadRight(8) + " " +
                         _maxDepth.ToString().PadRight(8) + " " +
                         _initDepth.ToString().PadRight(8) + " " +
                         _surDepth.ToString().PadRight(8) + " " +

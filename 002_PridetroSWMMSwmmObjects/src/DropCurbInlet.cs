@@ -12,8 +12,8 @@ namespace Pridetro.SWMM.SwmmObjects
     /// </summary>
     public class DropCurbInlet : SwmmObj
     {
-        private object _length = (double)0.6;
-        private object _height = (double)0.15;
+        private object _length = 0.6;
+        private object _height = 0.15;
 
         public double Length
         {

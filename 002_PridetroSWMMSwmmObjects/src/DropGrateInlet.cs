@@ -16,9 +16,9 @@ namespace Pridetro.SWMM.SwmmObjects
     public class DropGrateInlet : SwmmObj
     {
         private object _type = "P_BAR-50";
-        private object _length = (double)0.6;
-        private object _width = (double)0.6;
-        private object _openFrac = (double)0.8;
+        private object _length = 0.6;
+        private object _width = 0.6;
+        private object _openFrac = 0.8;
         private object _splashVel = (double)0;
         public string Type
         {

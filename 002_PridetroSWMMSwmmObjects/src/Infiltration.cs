@@ -132,14 +132,14 @@ namespace Pridetro.SWMM.SwmmObjects
             set
             { SetProperty(ref _infilMode, "InfilMode", value); }
         }
-        private object _maxRate = (double)3.0;
-        private object _minRate = (double)0.5;
-        private object _decay = (double)4.0;
-        private object _dryTime = (double)7.0;
-        private object _maxInfil = (double)0.0;
-        private object _suction = (double)3.5;
-        private object _conduct = (double)0.5;
-        private object _initDefic = (double)0.25;
+        private object _maxRate = 3.0;
+        private object _minRate = 0.5;
+        private object _decay = 4.0;
+        private object _dryTime = 7.0;
+        private object _maxInfil = 0.0;
+        private object _suction = 3.5;
+        private object _conduct = 0.5;
+        private object _initDefic = 0.25;
         private object _curveNum = (double)80;
         /// <summary>
         /// 模型Horton 或Modified_Horton

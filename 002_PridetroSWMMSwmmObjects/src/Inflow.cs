@@ -12,9 +12,9 @@ namespace Pridetro.SWMM.SwmmObjects
         private object _constituent = string.Empty;//“FLOW”表示流量，指定的水质指标。
         private object _timeSerie = string.Empty; //时间规则，FLOW 为二维规则变量，各类水质指标，三类选择根据需要给出。
         private object _type = string.Empty;
-        private object _mFactor = (double)1.0;//流量的搓数量单位
-        private object _sFactor = (double)1.0;//时间序列的缩放系数。
-        private object _baseLine = (double)0.0; //常规流量；两个缩放系数的基线.
+        private object _mFactor = 1.0;//流量的搓数量单位
+        private object _sFactor = 1.0;//时间序列的缩放系数。
+        private object _baseLine = 0.0; //常规流量；两个缩放系数的基线.
         private object _pattern = string.Empty;
 
         public AInflow()

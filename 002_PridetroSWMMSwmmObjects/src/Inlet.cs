@@ -14,7 +14,7 @@ namespace Pridetro.SWMM.SwmmObjects
         /// <summary>
         /// Type code from 0 to 6, as listed above. Code 2 writes both a grate line and a curb line.
         /// </summary>
-        private object _type = (int)0;
+        private object _type = 0;
         private GrateInlet _grateInlet;
         private CurbOpeningInlet _curbOpeningInlet;
         private SlottedDrainInlet _slottedDrainInlet;

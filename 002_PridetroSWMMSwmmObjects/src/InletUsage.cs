@@ -28,7 +28,7 @@ namespace Pridetro.SWMM.SwmmObjects
         /// </summary>
         private object _inlet = "";
         private object _node = "";
-        private object _number = (int)1;
+        private object _number = 1;
         private object _clogged = (double)0;
         private object _qmax = (double)0;
         private object _aLocal = (double)0;

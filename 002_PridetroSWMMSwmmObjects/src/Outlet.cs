@@ -28,7 +28,7 @@ namespace Pridetro.SWMM.SwmmObjects
             get { return Convert.ToDouble(_fc_Coef); }
             set { SetProperty(ref _fc_Coef, "FC_Coef", value); }
         }
-        private object _fc_Exp = (double).5;
+        private object _fc_Exp = .5;
         public double FC_Exp
         {
             get { return Convert.ToDouble(_fc_Exp); }

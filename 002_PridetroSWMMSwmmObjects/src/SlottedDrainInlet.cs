@@ -12,8 +12,8 @@ namespace Pridetro.SWMM.SwmmObjects
     /// </summary>
     public class SlottedDrainInlet : SwmmObj
     {
-        private object _length = (double)0.6;
-        private object _width = (double)0.1;
+        private object _length = 0.6;
+        private object _width = 0.1;
      
         public double Length
         {

@@ -161,7 +161,7 @@ namespace Pridetro.SWMM.SwmmObjects
             //// 将各行内容整合并返回
             string temStr1 = Stroutput1 + ""
                 + "NC " + _nLeft.ToString().PadRight(8) + " " + _nRight.ToString().PadRight(8) + " " + _nChannel.ToString().PadRight(8) + "\r\n"//第二行
-                + "X1 " + _name.ToString().PadRight(8) + " " + "".ToString().PadRight(8) + " " + _collection.Count.ToString().PadRight(8) + " " + _leftBank.ToString().PadRight(8) + " " + _rightBank.ToString().PadRight(8) + " " + "0.0".ToString().PadRight(8) + " " + "0.0".ToString().PadRight(8) + " " + _meander.ToString().PadRight(8) + " " + _stationMod.ToString().PadRight(8) + " " + _elevMod.ToString().PadRight(8) + "\r\n"//第三行
+                + "X1 " + _name.ToString().PadRight(8) + " " + "".PadRight(8) + " " + _collection.Count.ToString().PadRight(8) + " " + _leftBank.ToString().PadRight(8) + " " + _rightBank.ToString().PadRight(8) + " " + "0.0".PadRight(8) + " " + "0.0".PadRight(8) + " " + _meander.ToString().PadRight(8) + " " + _stationMod.ToString().PadRight(8) + " " + _elevMod.ToString().PadRight(8) + "\r\n"//第三行
                 + tmpStr1;//第四行
             return temStr1;
         }
