@@ -1,5 +1,3 @@
-using System;
-
 namespace Pridetro.SWMM.SwmmObjects
 {
     /// <summary>
