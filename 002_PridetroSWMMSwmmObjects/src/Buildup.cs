@@ -77,8 +77,7 @@ namespace Pridetro.SWMM.SwmmObjects
             string s = "";
             for (int i = 0; i<_collection.Count; i++)
             {
-                string value = "";
-                value = _name.PadRight(16) + " " + _collection[i].Pollutant.PadRight(16) + " " + _collection[i].Fun.PadRight(16) + " " +
+                string value = _name.PadRight(16) + " " + _collection[i].Pollutant.PadRight(16) + " " + _collection[i].Fun.PadRight(16) + " " +
                                             _collection[i].Coef1.ToString().PadRight(8) + " " + _collection[i].Coef2.ToString().PadRight(8) + " " + _collection[i].Coef3.ToString().PadRight(8) + " " + _collection[i].Unit;
                 // Rows are joined with CRLF and no trailing newline after the last row.
                 if(i == _collection.Count - 1)

@@ -48,8 +48,7 @@ namespace Pridetro.SWMM.SwmmObjects
             string Result = "";
             for (int i=0; i < _collection.Count; i++)
             {
-                string temp = "";
-                temp =_name.PadRight(16)+ " " +_collection[i].Landuse.PadRight(16) + " " + _collection[i].Percent;
+                string temp =_name.PadRight(16)+ " " +_collection[i].Landuse.PadRight(16) + " " + _collection[i].Percent;
                 if (i == _collection.Count - 1)
                     Result += temp;
                 else

@@ -200,7 +200,6 @@ namespace Pridetro.SWMM.SwmmObjects
         /// <param name="Line"></param>
         public void ReadLine(string Line)
         {
-            string[] splited = Func.SplitLine(Line);
             // Each line adds a new usage. Duplicate names are not merged here.
             InletUsage item = new InletUsage();
             item.ReadLine(Line);

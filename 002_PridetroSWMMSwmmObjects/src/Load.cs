@@ -53,8 +53,7 @@ namespace Pridetro.SWMM.SwmmObjects
             var str = "";
             for (int i = 0; i < _collection.Count; i++)
             {
-                var strLoad = "";
-                strLoad = _name.PadRight(16) + " " + _collection[i].Pollutant.PadRight(16) + " " + _collection[i].Buildup.ToString();
+                var strLoad = _name.PadRight(16) + " " + _collection[i].Pollutant.PadRight(16) + " " + _collection[i].Buildup.ToString();
                 if (i == _collection.Count - 1)
                 {
                     str += strLoad;

@@ -15,8 +15,7 @@ namespace Pridetro.SWMM.SwmmObjects
 
             for (int i = 0; i < this._collection.Count; i++)
             {
-                string lStr = "";
-                lStr = this._name.PadRight(16) + " "
+                string lStr = this._name.PadRight(16) + " "
                          + this._collection[i].Pollutant.PadRight(16) + " "
                          + this._collection[i].Fun.PadRight(16) + " "
                          + this._collection[i].Coef1.ToString().PadRight(8) + " "

@@ -134,10 +134,10 @@ namespace Pridetro.SWMM.SwmmObjects
         }
 
         /// <summary>
-        /// This hides the base ReadLine. Every line creates a new cross-section with no lookup by
-        /// name, so each link is expected once.
+        /// Every line creates a new cross-section with no lookup by name, so each link is expected
+        /// once.
         /// </summary>
-        public new void ReadLine(string Line)
+        public void ReadLine(string Line)
         {
             Xsection Xsection = new Xsection();
 
