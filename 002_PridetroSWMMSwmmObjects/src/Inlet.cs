@@ -14,7 +14,7 @@ namespace Pridetro.SWMM.SwmmObjects
         /// <summary>
         /// Type code from 0 to 6, as listed above. Code 2 writes both a grate line and a curb line.
         /// </summary>
-        private object _type = 0;
+        private object _type = (int)InletType.GRATE;
         private GrateInlet _grateInlet;
         private CurbOpeningInlet _curbOpeningInlet;
         private SlottedDrainInlet _slottedDrainInlet;
@@ -166,32 +166,32 @@ namespace Pridetro.SWMM.SwmmObjects
             {
                 if (typeBools[1])
                 {
-                    _type = 2;
+                    _type = (int)InletType.COMBINATION;
                 }
                 else
                 {
-                    _type = 0;
+                    _type = (int)InletType.GRATE;
                 }
             }
             else if (typeBools[1])
             {
-                _type = 1;
+                _type = (int)InletType.CURB_OPENING;
             }
             else if (typeBools[2])
             {
-                _type = 3;
+                _type = (int)InletType.SLOTTED;
             }
             else if (typeBools[3])
             {
-                _type = 4;
+                _type = (int)InletType.DROP_GRATE;
             }
             else if (typeBools[4])
             {
-                _type = 5;
+                _type = (int)InletType.DROP_CURB;
             }
             else if (typeBools[5])
             {
-                _type = 6;
+                _type = (int)InletType.CUSTOM;
             }
         }
         /// <summary>
@@ -203,32 +203,32 @@ namespace Pridetro.SWMM.SwmmObjects
             string str = "";
             // Casting the boxed field to int assumes it holds an int, which both the default and
             // ReadLine ensure.
-            if ((int)(_type) == 0 || (int)(_type) == 2)
+            if ((int)_type == (int)InletType.GRATE || (int)_type == (int)InletType.COMBINATION)
             {
                 str += string.Format("{0,-16} {1}", _name, _grateInlet.ToString());
-                if ((int)(_type) == 2)
+                if ((int)_type == (int)InletType.COMBINATION)
                 {
                     // The second line repeats the name, so one inlet spans two lines.
                     str += string.Format("\r\n{0, -16} {1}", _name, _curbOpeningInlet.ToString());
                 }
             }
-            else if ((int)(_type) == 1)
+            else if ((int)_type == (int)InletType.CURB_OPENING)
             {
                 str += string.Format("{0, -16} {1}", _name, _curbOpeningInlet.ToString());
             }
-            else if ((int)(_type) == 3)
+            else if ((int)_type == (int)InletType.SLOTTED)
             {
                 str += string.Format("{0, -16} {1}", _name, _slottedDrainInlet.ToString());
             }
-            else if ((int)(_type) == 4)
+            else if ((int)_type == (int)InletType.DROP_GRATE)
             {
                 str += string.Format("{0, -16} {1}", _name, _dropGrateInlet.ToString());
             }
-            else if ((int)(_type) == 5)
+            else if ((int)_type == (int)InletType.DROP_CURB)
             {
                 str += string.Format("{0, -16} {1}", _name, _dropCurbInlet.ToString());
             }
-            else if ((int)(_type) == 6)
+            else if ((int)_type == (int)InletType.CUSTOM)
             {
                 str += string.Format("{0, -16} {1}", _name, _customInlet.ToString());
             }
