@@ -168,33 +168,33 @@ public class Storage : Node, IStorage
     /// </summary>
     internal override void ReadLine(string Line)
     {
-        var aa = Func.SplitLine(Line);
+        var splited = Func.SplitLine(Line);
 
-        _name = aa[0];
-        _invertElev = double.Parse(aa[1]);
-        _maxDepth = double.Parse(aa[2]);
-        _initDepth = double.Parse(aa[3]);
+        _name = splited[0];
+        _invertElev = double.Parse(splited[1]);
+        _maxDepth = double.Parse(splited[2]);
+        _initDepth = double.Parse(splited[3]);
         // The shape keyword is case-sensitive here, so a lowercase shape reads none of the later
         // columns.
-        _storeShape = aa[4];
+        _storeShape = splited[4];
 
         switch (_storeShape)
         {
             case "TABULAR":
-                if (aa.Length == 8)
+                if (splited.Length == 8)
                 {
-                    _storeCurve = aa[5];
-                    _surDepth = double.Parse(aa[6]);
-                    _fEvap = double.Parse(aa[7]);
+                    _storeCurve = splited[5];
+                    _surDepth = double.Parse(splited[6]);
+                    _fEvap = double.Parse(splited[7]);
                 }
                 else
                 {
-                    _storeCurve = aa[5];
-                    _surDepth = double.Parse(aa[6]);
-                    _fEvap = double.Parse(aa[7]);
-                    _suction = double.Parse(aa[8]);
-                    _conduct = double.Parse(aa[9]);
-                    _initDefic = double.Parse(aa[10]);
+                    _storeCurve = splited[5];
+                    _surDepth = double.Parse(splited[6]);
+                    _fEvap = double.Parse(splited[7]);
+                    _suction = double.Parse(splited[8]);
+                    _conduct = double.Parse(splited[9]);
+                    _initDefic = double.Parse(splited[10]);
                 }
 
                 break;
@@ -203,24 +203,24 @@ public class Storage : Node, IStorage
             case "CYLINDRICAL":
             case "PARABOLIC":
             case "PYRAMIDAL":
-                if (aa.Length == 10)
+                if (splited.Length == 10)
                 {
-                    _a1 = double.Parse(aa[5]);
-                    _a2 = double.Parse(aa[6]);
-                    _a0 = double.Parse(aa[7]);
-                    _surDepth = double.Parse(aa[8]);
-                    _fEvap = double.Parse(aa[9]);
+                    _a1 = double.Parse(splited[5]);
+                    _a2 = double.Parse(splited[6]);
+                    _a0 = double.Parse(splited[7]);
+                    _surDepth = double.Parse(splited[8]);
+                    _fEvap = double.Parse(splited[9]);
                 }
                 else
                 {
-                    _a1 = double.Parse(aa[5]);
-                    _a2 = double.Parse(aa[6]);
-                    _a0 = double.Parse(aa[7]);
-                    _surDepth = double.Parse(aa[8]);
-                    _fEvap = double.Parse(aa[9]);
-                    _suction = double.Parse(aa[10]);
-                    _conduct = double.Parse(aa[11]);
-                    _initDefic = double.Parse(aa[12]);
+                    _a1 = double.Parse(splited[5]);
+                    _a2 = double.Parse(splited[6]);
+                    _a0 = double.Parse(splited[7]);
+                    _surDepth = double.Parse(splited[8]);
+                    _fEvap = double.Parse(splited[9]);
+                    _suction = double.Parse(splited[10]);
+                    _conduct = double.Parse(splited[11]);
+                    _initDefic = double.Parse(splited[12]);
                 }
 
                 break;
